@@ -1,0 +1,11 @@
+namespace AmplifyColor
+{
+	/// <summary>
+	/// Mobile is 0 and Standard is 1, by declaration order.
+	/// </summary>
+	public enum Quality
+	{
+		Mobile,
+		Standard
+	}
+}
