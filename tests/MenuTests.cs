@@ -1,0 +1,42 @@
+using UnityEngine;
+using Xunit;
+
+// The stand-in's scene is global, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class MenuTests
+{
+	internal static void Run(string scene, params string[] actions)
+	{
+		Game.Open(scene);
+		foreach (string action in actions) Game.Act(action);
+	}
+
+	[Fact]
+	public void MainMenuWaitsThenStartsMatchfinalAndShowsMulti()
+	{
+		Run("Menu", "tap:start");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.False(GameManager.me.chart);
+
+		Game.Act("wait:0.1");
+		Game.Act("tap:blue");
+		Assert.NotNull(GameObject.Find("multimenu"));
+		Assert.Null(GameObject.Find("solo"));
+		Game.Act("tap:start");
+		Assert.Equal("CarSelect", Application.loadedLevelName);
+		Assert.True(GameManager.me.chart);
+
+		Run("Menu", "wait:0.1");
+		GameManager m = GameManager.me;
+		m.inlevel = 5;
+		Game.Act("tap:matchfinal");
+		Assert.Empty(m.seize);
+		Assert.Empty(m.huit);
+		Assert.Empty(m.quatre);
+		Assert.Empty(m.demi);
+		Assert.Equal(1, m.coupe);
+		Assert.Equal(0, m.inlevel);
+		Assert.Equal("Select", Application.loadedLevelName);
+	}
+}
