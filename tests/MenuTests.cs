@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -38,5 +40,21 @@ public class MenuTests
 		Assert.Equal(1, m.coupe);
 		Assert.Equal(0, m.inlevel);
 		Assert.Equal("Select", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void PromoShowsTheFetchedPictureAndKeepsItsOwnOnAnError()
+	{
+		string file = Path.GetTempFileName();
+		byte[] picture = { 0x89, 0x50, 0x4E, 0x47, 1, 2, 3 };
+		File.WriteAllBytes(file, picture);
+		Environment.SetEnvironmentVariable("PROMO_URL", new Uri(file).AbsoluteUri);
+		Run("Menu", "wait:0.1");
+		Assert.Equal(picture, GameObject.Find("promo").renderer.sharedMaterial.mainTexture.bytes);
+
+		File.Delete(file);
+		Run("Menu", "wait:0.1");
+		Assert.Equal("promo", GameObject.Find("promo").renderer.sharedMaterial.mainTexture.name);
+		Environment.SetEnvironmentVariable("PROMO_URL", null);
 	}
 }
