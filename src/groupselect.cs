@@ -47,7 +47,11 @@ public class groupselect : MonoBehaviour {
 		// pagecount is the last valid index: three cars give pages 0 to 2, and an empty list gives
 		// -1.
 		pagecount = GameManager.me.car.Count - 1;
+		GameManager = GameManager.me;
 		bt_start = GameObject.Find("Start");
+		bt_gauche = GameObject.Find(gameObject.name + "/gauche");
+		bt_droite = GameObject.Find(gameObject.name + "/droite");
+		buy = GameObject.Find("buy").GetComponent<EasyFontTextMesh>();
 		
 		
 		BuyAll = GameObject.Find("BuyAll");
