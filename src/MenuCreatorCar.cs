@@ -48,6 +48,7 @@ public class MenuCreatorCar : MonoBehaviour {
 	{
 
 		pagecount = GameManager.me.car.Count - 1;
+		GameManager = GameManager.me;
 
 		bt_start = GameObject.Find("Start");
 		// The arrows are found as children on this object's name path.
@@ -164,6 +165,7 @@ public class MenuCreatorCar : MonoBehaviour {
 				ready = false;
 				StartCoroutine(wait());
 				gui.StartCoroutine("ChangeLOD");
+				page = gui.current;
 
 			}
 			else if(gesture.pickObject.name == "gauche")
@@ -171,6 +173,7 @@ public class MenuCreatorCar : MonoBehaviour {
 				ready = false;
 				StartCoroutine(wait());
 				gui.change();
+				page = gui.current;
 				
 			}
 			
