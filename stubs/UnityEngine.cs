@@ -353,7 +353,6 @@ namespace UnityEngine
 		{
 			pending = null;
 			foreach (GameObject g in scene.ToArray()) if (!Kept(g)) Object.Destroy(g);
-			routines.RemoveAll(r => r.owner != null && !scene.Contains(r.owner.gameObject));
 			Application.loadedLevelName = level;
 			if (build != null) build(level);
 		}
