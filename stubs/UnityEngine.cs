@@ -403,24 +403,20 @@ namespace UnityEngine
 			Step(r);
 		}
 
+		/// <summary>Resumes a coroutine; it ends when its owner has left the scene, it finishes or it throws.</summary>
 		static void Step(Routine r)
 		{
-			if (r.owner != null && !scene.Contains(r.owner.gameObject))
-			{
-				routines.Remove(r);
-				return;
-			}
+			bool more = false;
 			try
 			{
-				if (!r.steps.MoveNext())
-				{
-					routines.Remove(r);
-					return;
-				}
+				more = (r.owner == null || scene.Contains(r.owner.gameObject)) && r.steps.MoveNext();
 			}
 			catch (Exception e)
 			{
 				Console.WriteLine(e);
+			}
+			if (!more)
+			{
 				routines.Remove(r);
 				return;
 			}
