@@ -154,6 +154,7 @@ public class MenuMap : MonoBehaviour {
 					
 					ready = false;
 					hot();
+					hot_cam(10);
 				}
 			}
 			else if(gesture.swipe.ToString()=="Right")
@@ -165,6 +166,7 @@ public class MenuMap : MonoBehaviour {
 					
 					ready = false;
 					hot();
+					hot_cam_gauche(10);
 				}
 			}
 		}

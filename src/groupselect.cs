@@ -315,7 +315,8 @@ public class groupselect : MonoBehaviour {
 				{ 
 					if(!GameManager.multi)
 					{
-						GameManager.inlevel = int.Parse(gesture.pickObject.name);
+						// page is 0-based and inlevel 1-based, like the level buttons' names.
+						GameManager.inlevel = page + 1;
 						Application.LoadLevel("parking2");
 					}
 				}

@@ -48,11 +48,14 @@ public class CarSelectTests
 	}
 
 	[Fact]
-	public void SelectBuyTakesTheGroupPrice()
+	public void SelectBuyTakesTheGroupPriceAndStartLoadsItsLevel()
 	{
 		MenuTests.Run("Menu", "wait:0.2", "tap:matchfinal", "wait:1.2", "swipe:Left", "wait:0.5", "tap:buy");
 		Assert.Equal("Select", Application.loadedLevelName);
 		Assert.Equal(450000, GameManager.me.money);
 		Assert.False(GameManager.me.car[1].igot);
+		Game.Act("tap:Start");
+		Assert.Equal("parking2", Application.loadedLevelName);
+		Assert.Equal(2, GameManager.me.inlevel);
 	}
 }

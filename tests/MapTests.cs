@@ -42,5 +42,9 @@ public class MapTests
 		Assert.Equal(1, map.page);
 		Assert.Equal(10, map.transform.position.x, 3);
 		Assert.True(map.bt_gauche.activeSelf);
+		Game.Act("swipe:Left");
+		Game.Act("wait:1.6");
+		Assert.Equal(2, map.page);
+		Assert.Equal(20, map.transform.position.x, 3);
 	}
 }
