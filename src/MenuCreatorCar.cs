@@ -132,8 +132,8 @@ public class MenuCreatorCar : MonoBehaviour {
 			}
 			
 			
-			GameObject ffffffff =  GameObject.Find(sg + "/BtBase");
-			ffffffff.name = sg;
+			GameObject BtBase =  GameObject.Find(sg + "/BtBase");
+			BtBase.name = sg;
 			TextLevel.text = g.ToString();
 			
 		}
@@ -232,13 +232,13 @@ public class MenuCreatorCar : MonoBehaviour {
 	}
 	void hot()
 	{
-		GameObject ffffffff =  GameObject.Find("select_menu");
+		GameObject select_menu =  GameObject.Find("select_menu");
 		TweenParms parms = new TweenParms();
 		parms.Prop("rotation", new Vector3(0, 360, 0), true); 
 		parms.Ease(EaseType.EaseOutQuart);
 		// Delegates are called regardless of the fact that the tween is of Sequence type or not
 		parms.OnComplete(readybis);
-		HOTween.To(ffffffff.transform, 0.25f, parms);
+		HOTween.To(select_menu.transform, 0.25f, parms);
 		
 	}
 	

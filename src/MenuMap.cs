@@ -227,13 +227,13 @@ public class MenuMap : MonoBehaviour {
 	{
 		
 		
-		GameObject ffffffff =  GameObject.Find("select_menu");
+		GameObject select_menu =  GameObject.Find("select_menu");
 		TweenParms parms = new TweenParms();
 		parms.Prop("rotation", new Vector3(0, 360, 0), true); 
 		parms.Ease(EaseType.EaseOutQuart);
 		// Delegates are called regardless of the fact that the tween is of Sequence type or not
 		parms.OnComplete(readybis);
-		HOTween.To(ffffffff.transform, 1.5f, parms);
+		HOTween.To(select_menu.transform, 1.5f, parms);
 		
 		
 	}

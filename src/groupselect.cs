@@ -188,8 +188,8 @@ public class groupselect : MonoBehaviour {
 			
 			// BtBase takes the level number as its name, so a tap on it reaches the final branch
 			// of On_TouchStart, which parses that name as the level.
-			GameObject ffffffff =  GameObject.Find(sg + "/BtBase");
-			ffffffff.name = sg;
+			GameObject BtBase =  GameObject.Find(sg + "/BtBase");
+			BtBase.name = sg;
 			TextLevel.text = g.ToString();
 			
 		}
@@ -355,13 +355,13 @@ public class groupselect : MonoBehaviour {
 	/// </summary>
 	void hot()
 	{
-		GameObject ffffffff =  GameObject.Find("select_menu");
+		GameObject select_menu =  GameObject.Find("select_menu");
 		TweenParms parms = new TweenParms();
 		parms.Prop("rotation", new Vector3(0, 360, 0), true); 
 		parms.Ease(EaseType.EaseOutQuart);
 		// Delegates are called regardless of the fact that the tween is of Sequence type or not
 		parms.OnComplete(readybis);
-		HOTween.To(ffffffff.transform, 0.25f, parms);
+		HOTween.To(select_menu.transform, 0.25f, parms);
 		
 	}
 	
