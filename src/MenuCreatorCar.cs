@@ -89,7 +89,7 @@ public class MenuCreatorCar : MonoBehaviour {
 
 	void createGridMenu(float largeurBT, float hauteurBT, float nbCol, float nbBt, float bx, float by, float page)
 	{
-		int k = int.Parse(nbCol.ToString());
+		int k = (int)nbCol;
 		
 		for (int i = 0; i < nbBt; i++)  
 		{		
@@ -114,21 +114,21 @@ public class MenuCreatorCar : MonoBehaviour {
 				}
 			}
 			
-			GameObject Lock = GameObject.Find(sg.ToString() + "/Locked");
+			GameObject Lock = GameObject.Find(sg + "/Locked");
 			
-			GameObject Star = GameObject.Find(sg.ToString() + "/Stars");
-			Lock.gameObject.SetActive(false);
+			GameObject Star = GameObject.Find(sg + "/Stars");
+			Lock.SetActive(false);
 			
 			TextLevel.gameObject.SetActive(true);
 			
-			if(GameManager.levelStars[int.Parse(g.ToString())-1] > 0)
+			if(GameManager.levelStars[(int)g-1] > 0)
 			{
 				
 			}
 			
 			else 
 			{
-				Star.gameObject.SetActive(false);
+				Star.SetActive(false);
 			}
 			
 			

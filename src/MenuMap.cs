@@ -108,7 +108,7 @@ public class MenuMap : MonoBehaviour {
 	
 	void createGridMenu(float largeurBT, float hauteurBT, float nbCol, float nbBt, float bx, float by, float page)
 	{
-		int k = int.Parse(nbCol.ToString());
+		int k = (int)nbCol;
 		
 		
 		

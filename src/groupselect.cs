@@ -101,9 +101,9 @@ public class groupselect : MonoBehaviour {
 		// frame.
 		if(!ready)
 		{
-			money.Text = string.Empty + GameManager.me.money + "$";
+			money.Text = GameManager.me.money + "$";
 			name.Text = string.Empty + GameManager.me.car[page].name;
-			speed.Text = "Speed :"+GameManager.me.car[page].speed + (string.Empty);
+			speed.Text = "Speed :"+GameManager.me.car[page].speed;
 			cost.Text = "Cost :"+GameManager.me.car[page].cost;
 			image.renderer.sharedMaterial.mainTexture = GameManager.me.car[page].texture;
 			
@@ -140,7 +140,7 @@ public class groupselect : MonoBehaviour {
 	/// </summary>
 	void createGridMenu(float largeurBT, float hauteurBT, float nbCol, float nbBt, float bx, float by, float page)
 	{
-		int k = int.Parse(nbCol.ToString());
+		int k = (int)nbCol;
 		
 		for (int i = 0; i < nbBt; i++)  
 		{		
@@ -167,22 +167,22 @@ public class groupselect : MonoBehaviour {
 			
 			// These path lookups depend on the clone having just been renamed to sg, so the rename
 			// must stay above them.
-			GameObject Lock = GameObject.Find(sg.ToString() + "/Locked");
+			GameObject Lock = GameObject.Find(sg + "/Locked");
 			
-			GameObject Star = GameObject.Find(sg.ToString() + "/Stars");
-			Lock.gameObject.SetActive(false);
+			GameObject Star = GameObject.Find(sg + "/Stars");
+			Lock.SetActive(false);
 			
 			TextLevel.gameObject.SetActive(true);
 			
 			// levelStars is 0-based, so level g reads entry g - 1.
-			if(GameManager.levelStars[int.Parse(g.ToString())-1] > 0)
+			if(GameManager.levelStars[(int)g-1] > 0)
 			{
 				
 			}
 			
 			else 
 			{
-				Star.gameObject.SetActive(false);
+				Star.SetActive(false);
 			}
 			
 			
