@@ -15,25 +15,18 @@ public class ambiance : MonoBehaviour {
 
 		// inlevel is 1-based, so level 1 uses entry 0. The color arrays need an entry for every
 		// index that can be reached.
-		int zf = GameManager.me.inlevel-1;
+		int index = GameManager.me.inlevel-1;
 		
 		if(random)
 		{
 			// The random choice is from 0 to collight.Length - 1, so colfog and colambiance must
 			// be at least that long.
-			zf = Random.Range(0, collight.Length);
+			index = Random.Range(0, collight.Length);
 		}
 		
-		Color zzz = collight[zf];
-		
-		Color fog = colfog[zf];
-		
-		Color zam = colambiance[zf];
-		
-
-		light.color = zzz;
-		RenderSettings.fogColor = fog;
-		RenderSettings.ambientLight = zam;
+		light.color = collight[index];
+		RenderSettings.fogColor = colfog[index];
+		RenderSettings.ambientLight = colambiance[index];
 
 }
 

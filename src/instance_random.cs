@@ -9,12 +9,12 @@ public class instance_random : MonoBehaviour {
 	
 		// The int overload excludes the maximum, giving 0 to Length - 1. An empty array has
 		// nothing to pick.
-		int urh = UnityEngine.Random.Range(0, random.Length);
+		int index = UnityEngine.Random.Range(0, random.Length);
 		
-		GameObject tt = Instantiate(random[urh], transform.position, Quaternion.identity) as GameObject;
+		GameObject spawn = Instantiate(random[index], transform.position, Quaternion.identity) as GameObject;
 		
 		
-		tt.name = urh.ToString();
+		spawn.name = index.ToString();
 	}
 	
 		// Update is called once per frame
