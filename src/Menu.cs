@@ -181,7 +181,7 @@ public class Menu : MonoBehaviour {
 			}
 			else if(gesture.pickObject.name == "info")
 			{
-				EasyFontTextMesh yy = GameObject.Find("info").GetComponent<EasyFontTextMesh>();
+				EasyFontTextMesh infoText = GameObject.Find("info").GetComponent<EasyFontTextMesh>();
 				
 				Debug.Log("ready");
 				
